@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
+[assembly: WebResource("Controls.Control_HelpCtrl.js", "text/javascript")]
 namespace Controls
 {
     /// <summary> 

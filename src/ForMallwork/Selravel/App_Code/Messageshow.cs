@@ -91,7 +91,6 @@ namespace Controls
 
             #region 拼接提示信息
 
-            MyStr.Append("<table cellpadding=\"0\" cellspacing=\"0\">");
             //使用自定义样式
             if (string.IsNullOrEmpty(cusstylefield))
                 MyStr.Append("<table cellpadding=\"0\" cellspacing=\"0\" class=\"" + MyClass + "\">");

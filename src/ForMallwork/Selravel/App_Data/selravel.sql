@@ -1,0 +1,6 @@
+CREATE TABLE Categores (
+    CategoryId INTEGER NOT NULL PRIMARY KEY,
+    Name NVARCHAR(50),
+    Depart INTEGER NOT NULL,
+    Sort INTEGER NOT NULL
+);

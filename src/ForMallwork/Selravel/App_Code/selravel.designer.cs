@@ -9,7 +9,6 @@ namespace Selravel
     /// 站点的 LINQ to SQL 数据上下文, 连接串取自配置 selravelConnectionString,
     /// 连接由其 providerName 创建 (System.Data.SqlClient 或 Mono.Data.Sqlite)
     /// </summary>
-    [Database(Name = "selravel")]
     public partial class selravelDataContext : System.Data.Linq.DataContext
     {
         private static MappingSource mappingSource = new AttributeMappingSource();

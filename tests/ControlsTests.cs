@@ -13,7 +13,7 @@ namespace Controls.Tests
 {
     public class ControlsTests
     {
-        public static string Render(Control control)
+        private static string Render(Control control)
         {
             StringWriter writer = new StringWriter();
             control.RenderControl(new HtmlTextWriter(writer));
@@ -77,14 +77,19 @@ namespace Controls.Tests
         {
             drop = new categoresdrop { Page = new Page() };
             drop.Loaddata();
-            return drop.Items.Cast<ListItem>().Select(i => i.Value + "|" + i.Text).ToArray();
+            return Items().ToArray();
         }
 
         public string[] Reload(int selected)
         {
             drop.SelectedIndex = selected;
             drop.ReLoaddata();
-            return drop.Items.Cast<ListItem>().Select(i => i.Value + "|" + i.Text).Concat(new[] { "selected " + drop.SelectedIndex }).ToArray();
+            return Items().Concat(new[] { "selected " + drop.SelectedIndex }).ToArray();
+        }
+
+        private System.Collections.Generic.IEnumerable<string> Items()
+        {
+            return drop.Items.Cast<ListItem>().Select(i => i.Value + "|" + i.Text);
         }
 
         public string Get(string page, string query)

@@ -149,7 +149,7 @@ namespace Controls.Tests
             string[] items = { "0|　　　　", "3|图书", "1|家电", "2|　电视", "4|　　小说" };
             Assert.Equal(items, fixture.Site.Load());
             fixture.Execute("INSERT INTO Categores VALUES (5, '冰箱', 2, 0)");
-            Assert.Equal(new[] { "0|　　　　", "5|　冰箱" }.Concat(items.Skip(1)).Concat(new[] { "selected 2" }), fixture.Site.Reload(2));
+            Assert.Equal(new[] { "0|　　　　", "5|　冰箱" }.Concat(items.Skip(1)).Concat(new[] { "selected 3" }), fixture.Site.Reload(2));
         }
 
         [Fact]

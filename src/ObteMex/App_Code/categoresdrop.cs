@@ -54,7 +54,7 @@ namespace Controls
         /// </summary>
         public void ReLoaddata()
         {
-            int MySelectendex = this.SelectedIndex;
+            string MySelectedValue = this.SelectedValue;
             this.Items.Clear();
                 selravelDataContext MyContext = new selravelDataContext();
                 ListItem MyItem = new ListItem("　　　　", "0");
@@ -81,7 +81,7 @@ namespace Controls
                     NewItem.Value = item.CategoryId.ToString();
                     this.Items.Add(NewItem);
                 }
-                this.SelectedIndex = MySelectendex;
+                this.SelectedIndex = this.Items.IndexOf(this.Items.FindByValue(MySelectedValue));
         }
     }
 }

@@ -91,8 +91,7 @@ namespace Controls
         {
             get
             {
-                bool s = true;
-                return s;
+                return true;
             }
             set
             {

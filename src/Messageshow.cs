@@ -71,7 +71,6 @@ namespace Controls
         {
 
             StringBuilder MyStr = new StringBuilder();
-            string retStr = "";
 
             string MyClass = "promptmsgstyle";
             switch (infotypefield)
@@ -107,8 +106,7 @@ namespace Controls
             MyStr.Append("</tr>");
             MyStr.Append("</table>");
             #endregion
-            retStr = MyStr.ToString();
-            output.Write(retStr);
+            output.Write(MyStr.ToString());
         }
     }
 }

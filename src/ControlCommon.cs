@@ -53,17 +53,17 @@ namespace Controls
             }
         }
 
-        public static void CopyStyle(CssStyleCollection Desc, CssStyleCollection Src)
+        public static void CopyStyle(CssStyleCollection Dest, CssStyleCollection Src)
         {
             foreach (String key in Src.Keys)
             {
-                if (Desc[key] != null)
+                if (Dest[key] != null)
                 {
-                    Desc[key] = Src[key];
+                    Dest[key] = Src[key];
                 }
                 else
                 {
-                    Desc.Add(key, Src[key]);
+                    Dest.Add(key, Src[key]);
                 }
             }
         }
